@@ -316,8 +316,7 @@ public class GUIManager : MonoBehaviour {
         GameManager.Instance.mainstate = GameManager.MainStates.MENU;
     }
     /// <summary>
-    /// Unlocking costs 3000 points, and exactly 3000 is enough here. The other trucks require
-    /// strictly more than their price, so for them an equal balance is refused.
+    /// Unlocking costs 3000 points, and exactly 3000 is enough, as for the other trucks.
     /// </summary>
     public void jeep2lock()
     {
@@ -326,11 +325,10 @@ public class GUIManager : MonoBehaviour {
             lock2.SetActive(false);
             playlock[0].SetActive(true);
             // The new balance is saved at once, so the purchase survives a scene reload or app
-            // exit. LockLevel is overwritten rather than raised, so buying a cheaper truck later
-            // lowers it.
+            // exit. LockLevel is only raised, so buying a cheaper truck later does not lower it.
             ScoreManager.Instance.totalscore = ScoreManager.Instance.totalscore - 3000;
             PlayerPrefs.SetInt("totalscore", ScoreManager.Instance.totalscore);
-            PlayerPrefs.SetInt("LockLevel", 2);
+            PlayerPrefs.SetInt("LockLevel", Mathf.Max(PlayerPrefs.GetInt("LockLevel", 1), 2));
         }
         else
         {
@@ -339,13 +337,13 @@ public class GUIManager : MonoBehaviour {
     }
     public void jeep3lock()
     {
-        if (ScoreManager.Instance.totalscore > 4000)
+        if (ScoreManager.Instance.totalscore >= 4000)
         {
             playlock[1].SetActive(true);
             lock3.SetActive(false);
             ScoreManager.Instance.totalscore = ScoreManager.Instance.totalscore - 4000;
             PlayerPrefs.SetInt("totalscore", ScoreManager.Instance.totalscore);
-            PlayerPrefs.SetInt("LockLevel", 3);
+            PlayerPrefs.SetInt("LockLevel", Mathf.Max(PlayerPrefs.GetInt("LockLevel", 1), 3));
         }
         else
         {
@@ -354,13 +352,13 @@ public class GUIManager : MonoBehaviour {
     }
     public void jeep4lock()
     {
-        if (ScoreManager.Instance.totalscore > 6000)
+        if (ScoreManager.Instance.totalscore >= 6000)
         {
             playlock[2].SetActive(true);
             lock4.SetActive(false);
             ScoreManager.Instance.totalscore = ScoreManager.Instance.totalscore - 6000;
             PlayerPrefs.SetInt("totalscore", ScoreManager.Instance.totalscore);
-            PlayerPrefs.SetInt("LockLevel", 4);
+            PlayerPrefs.SetInt("LockLevel", Mathf.Max(PlayerPrefs.GetInt("LockLevel", 1), 4));
         }
         else
         {
@@ -369,13 +367,13 @@ public class GUIManager : MonoBehaviour {
     }
     public void jeep5lock()
     {
-        if (ScoreManager.Instance.totalscore > 7000)
+        if (ScoreManager.Instance.totalscore >= 7000)
         {
             playlock[3].SetActive(true);
             lock5.SetActive(false);
             ScoreManager.Instance.totalscore = ScoreManager.Instance.totalscore - 7000;
             PlayerPrefs.SetInt("totalscore", ScoreManager.Instance.totalscore);
-            PlayerPrefs.SetInt("LockLevel", 5);
+            PlayerPrefs.SetInt("LockLevel", Mathf.Max(PlayerPrefs.GetInt("LockLevel", 1), 5));
         }
         else
         {
@@ -471,12 +469,10 @@ public class GUIManager : MonoBehaviour {
     public void levelcomplwtwspeeb()
     {
         StaticClass.score = StaticClass.score + 300;
-        
+        ScoreManager.Instance.totalscore = ScoreManager.Instance.totalscore + (int)StaticClass.score;
+
         if (PlayerPrefs.HasKey("scorepref"))
         {
-            // On the first completion scorepref does not exist yet, so totalscore is not raised on
-            // that branch.
-            ScoreManager.Instance.totalscore = ScoreManager.Instance.totalscore + (int)StaticClass.score;
             ScoreManager.Instance.score = PlayerPrefs.GetInt("scorepref");
             if (StaticClass.score > ScoreManager.Instance.score)
             {
@@ -501,7 +497,8 @@ public class GUIManager : MonoBehaviour {
         Invoke("ShowBannerAd", 0);
 
         // Completing level N stores N+1 as the highest unlocked level. Level 10 sets nothing.
-        // Replaying an earlier level lowers the stored value.
+        // Replaying an earlier level leaves the stored value as it is.
+        if (levels < PlayerPrefs.GetInt("LevelLOcked", 1)) return;
         if (levels == 1)
         {
             PlayerPrefs.SetInt("LevelLOcked", 2);
