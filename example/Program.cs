@@ -88,7 +88,7 @@ public static class Program
         }
         if (words[0] == "wait" && words.Length == 2 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds))
         {
-            for (int frame = 0; frame < Math.Round(seconds / PlayerLoop.FrameTime) && !PlayerLoop.Quitting; frame++)
+            for (int frame = 0; frame < Math.Round(seconds / PlayerLoop.FrameTime); frame++)
                 PlayerLoop.Frame();
             return null;
         }
