@@ -83,7 +83,7 @@ public static class Program
         if (words.Length == 0) return "";
         if (words[0] == "esc")
         {
-            if (PlayerLoop.Frame(KeyCode.Escape)) PlayerLoop.Frame();
+            Press(KeyCode.Escape);
             return null;
         }
         if (words[0] == "wait" && words.Length == 2 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds))
@@ -96,8 +96,14 @@ public static class Program
         if (button == null || words.Length > 1) return "unknown command: " + command;
         if (Covered(words[0])) return words[0] + ": that button is covered or not there, the press is not taken";
         button.Invoke(Gui, null);
-        if (PlayerLoop.Frame()) PlayerLoop.Frame();
+        Press(null);
         return null;
+    }
+
+    // The frame of a press; when it loads a scene, that scene's first frame too.
+    static void Press(KeyCode? key)
+    {
+        if (PlayerLoop.Frame(key)) PlayerLoop.Frame();
     }
 
     // A level's button lies under its lock icon; the play button of the truck shown is there only
