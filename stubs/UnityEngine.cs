@@ -220,7 +220,7 @@ namespace UnityEngine
             invokes.Clear();
             pending = null;
             scenes[name]();
-            foreach (MonoBehaviour behaviour in objects.Where(o => o.activeSelf).SelectMany(o => o.Behaviours).ToList())
+            foreach (MonoBehaviour behaviour in Active())
                 Call(behaviour, "Awake");
         }
 
@@ -247,9 +247,15 @@ namespace UnityEngine
             return true;
         }
 
+        // The behaviours of the scene's active objects; Running keeps the enabled ones.
+        static List<MonoBehaviour> Active()
+        {
+            return objects.Where(o => o.activeSelf).SelectMany(o => o.Behaviours).ToList();
+        }
+
         static List<MonoBehaviour> Running()
         {
-            return objects.Where(o => o.activeSelf).SelectMany(o => o.Behaviours).Where(b => b.enabled).ToList();
+            return Active().Where(b => b.enabled).ToList();
         }
 
         static void Call(MonoBehaviour target, string method)
