@@ -87,13 +87,12 @@ public class GUIManager : MonoBehaviour {
     {
 
         // firstone is static and is cleared by OnMenu and OnRestart. Because of that, the splash
-        // ad and the instance assignment only happen on the first load. After a reload, Instance
-        // still refers to the first GUIManager.
+        // ad only happens on the first load. Every load points Instance at its own GUIManager.
+        instance = this;
         if (GUIManager.firstone)
         {
     
             Invoke("StartAppAd", 0);
-            instance = this;
         }
     }
 

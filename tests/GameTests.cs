@@ -170,6 +170,7 @@ public class GameTests
         GUIManager first = Gui;
         Do("OnPlay", "levelpannels", "level1", "wait 6", "OnPause", "OnMenu");
         Assert.True(Gui != first && State == States.MENU && Gui.mainMenuObj.activeSelf && !Gui.gameHUDObj.activeSelf);
+        Assert.Same(Gui, GUIManager.Instance);
         Assert.Equal(1, Time.timeScale);
     }
 
