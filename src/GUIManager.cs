@@ -208,7 +208,7 @@ public class GUIManager : MonoBehaviour {
             JeepButtonCounter = PlayerPrefs.GetInt("SelectedPlayerCar");
 
             // JeepButtonCounter is 1-based here but is used as a 0-based index, so this shows the
-            // car one slot above the saved selection. The block at 272 then shows the saved car
+            // car one slot above the saved selection. The HasKey block below then shows the saved car
             // itself at JeepButtonCounter - 1.
             grageCarsArray[JeepButtonCounter].SetActive(true);
             StartLevel();
@@ -418,7 +418,7 @@ public class GUIManager : MonoBehaviour {
         GameManager.Instance.mainstate = GameManager.MainStates.MENU;
     }
 
-    public void OnResume()//Reusmes the game on button press from pause menu
+    public void OnResume()//Resumes the game on button press from pause menu
     {
         Time.timeScale = 1;
         Invoke("HideBannerAd", 0);
